@@ -8,7 +8,7 @@ namespace vfpTypeFinder
     {
         static void Main(string[] args)
         {
-            using (OleDbConnection conn = new OleDbConnection("Provider=VFPOLEDB.1;Data Source=C:\\Users\\Administrator\\Desktop\\vision\\WO.DBF"))
+            using (OleDbConnection conn = new OleDbConnection("Provider=VFPOLEDB.1;Data Source=" + (args.Length > 0 ? args[0] : "C:\\Users\\Administrator\\Desktop\\vision\\WO.DBF")))
             {
                 conn.Open();
 
