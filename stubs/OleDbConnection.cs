@@ -30,7 +30,7 @@ namespace System.Data.OleDb
             schema.Columns.Add("table_name");
             schema.Columns.Add("column_name");
             schema.Columns.Add("data_type");
-            string table = Path.GetFileNameWithoutExtension(path);
+            string table = Path.GetFileNameWithoutExtension(path).ToLower();
             if (collectionName == OleDbMetaDataCollectionNames.Tables)
             {
                 schema.Rows.Add(table);
@@ -39,7 +39,7 @@ namespace System.Data.OleDb
             int[] codes = { 129, 7, 135, 131, 131, 3, 5, 6, 11, 129, 128 };
             for (int i = 32; file[i] != 0x0D; i += 32)
             {
-                schema.Rows.Add(table, Encoding.ASCII.GetString(file, i, 11).TrimEnd('\0'), codes["CDTNFIBYLMG".IndexOf((char)file[i + 11])]);
+                schema.Rows.Add(table, Encoding.ASCII.GetString(file, i, 11).TrimEnd('\0').ToLower(), codes["CDTNFIBYLMG".IndexOf((char)file[i + 11])]);
             }
             return schema;
         }
